@@ -129,7 +129,7 @@ public static class House
     }
 
     /// <summary>
-    /// The room, 20 by 12 within its walls; the player starts at its lower left.
+    /// The room, 20 by 12 within its walls; the player starts at its lower left, out of the family's sight.
     /// </summary>
     static void Level()
     {
@@ -166,6 +166,42 @@ public static class House
         // Made after the player, so that it runs first in a frame and the press that picks it up is
         // absorbed by PlayerMovement in the same frame.
         Doll().transform.position = new Vector2(-6, -2);
+
+        var phone = Make("Celular", 2, 5.7f, 0.4f, 0.4f);
+        var padre = Family<DadBehavior>("Padre", 2, 5, 3, phone.name);
+        padre.points = Points("PadrePoint", 2, 5, 6, 5, 6, 0, 2, 0);
+        padre.cellphoneTransform = phone.transform;
+
+        var girl = Family<GirlBehavior>("Nina", -9, 2, 2, "Muneca(Clone)");
+        girl.points = new List<Transform> { Make("DollPosition", -2, 2).transform, Make("Door", -2, 5.5f).transform };
+
+        // Chonky sees the yarn only when he walks back from his last waypoint to his first.
+        var yarn = Make("OvilloLana", 6, -5.7f, 0.5f, 0.5f);
+        var chonky = Family<ChonkyBehavior>("Chonky", 4, -5, 3, yarn.name);
+        chonky.isPatrolling = true;
+        chonky.points = Points("ChonkyPoint", 4, -5, 5.5f, -5, 7, -5, 7, -2, 9, -2, 9, -3.5f, 9, -5);
+        chonky.foundPoints = new List<Transform> { yarn.transform, Make("NewLana", 8, -4).transform, Make("Cojin", 5, -3).transform, Make("Ventana", 9, -4).transform };
+    }
+
+    /// <summary>
+    /// A family member on layer 8, which their rays look through.
+    /// </summary>
+    static T Family<T>(string name, float x, float y, float movementSpeed, string objectOfInterest) where T : EnemyMovement
+    {
+        var member = Make(name, x, y, 0.8f, 0.8f, "Enemy").AddComponent<T>();
+        member.gameObject.layer = 8;
+        member.movementSpeed = movementSpeed;
+        member.distance = 25;
+        member.playerTransform = player.transform;
+        member.animator = member.gameObject.AddComponent<Animator>();
+        member.spriteRenderer = member.gameObject.AddComponent<SpriteRenderer>();
+        member.objectsOfInterest = new List<string> { objectOfInterest };
+        return member;
+    }
+
+    static List<Transform> Points(string name, params float[] xy)
+    {
+        return Enumerable.Range(0, xy.Length / 2).Select(i => Make(name + i, xy[2 * i], xy[2 * i + 1]).transform).ToList();
     }
 
     static LetraE Prompt(string name, float offset)

@@ -21,6 +21,10 @@ public class HouseTests
         }
     }
 
+    static T Member<T>(string name) => GameObject.Find(name).GetComponent<T>();
+
+    static string Scene => SceneManager.GetActiveScene().name;
+
     static GUIComponent Prompts => GameObject.Find("GUI").GetComponent<GUIComponent>();
 
     [Fact]
@@ -99,6 +103,79 @@ public class HouseTests
         Play("CreditsGame");
         Assert.True(quit);
         Play("PlayGame");
-        Assert.Equal("Game", SceneManager.GetActiveScene().name);
+        Assert.Equal("Game", Scene);
+    }
+
+    [Fact]
+    public void TheGirlSeesThePlayerAndChasesToActionMusic()
+    {
+        Play("PlayGame", "up 60");
+        var girl = Member<GirlBehavior>("Nina");
+        Assert.True(girl.playerSighted);
+        Assert.True(girl.transform.position.x > -9);
+        Assert.Equal("action", MusicManager.instance.source.clip.name);
+    }
+
+    [Fact]
+    public void CaughtByTheFamilyStopsItAndLoadsGameOver()
+    {
+        Play("PlayGame");
+        var family = GameObject.FindGameObjectsWithTag("Enemy");
+        Play("up 60", "wait 60");
+        Assert.Equal("GameOver", Scene);
+        Assert.All(family, member => Assert.True(member.GetComponent<EnemyMovement>().isStopped));
+    }
+
+    [Fact]
+    public void AHiddenPlayerIsCaughtOnlyOnComingOut()
+    {
+        Play("PlayGame", "up 60", "down 60", "right 20", "E", "wait 250");
+        Assert.Equal(House.player.transform.position, Member<GirlBehavior>("Nina").transform.position);
+        Assert.Equal("Game", Scene);
+        Play("E", "wait 1");
+        Assert.Equal("GameOver", Scene);
+    }
+
+    [Fact]
+    public void AFamilyMemberOnItsEventStartsNoChase()
+    {
+        Play("PlayGame");
+        var padre = Member<DadBehavior>("Padre");
+        padre.isDoingEvent = true;
+        Play("right 80", "wait 20");
+        Assert.False(padre.playerSighted);
+    }
+
+    [Fact]
+    public void PadreWalksHisLoopThenStaysAtThePhone()
+    {
+        Play("PlayGame");
+        var padre = Member<DadBehavior>("Padre");
+        padre.isPatrolling = true;
+        Play("wait 450");
+        Assert.True(Vector2.Distance(padre.cellphoneTransform.position, padre.transform.position) <= .01f);
+        Assert.Equal(0, padre.movementSpeed);
+    }
+
+    [Fact]
+    public void TheGirlTakesTheDroppedDollThenHandsOverToPadre()
+    {
+        Play("PlayGame", "up 20", "Q", "right 40", "wait 80", "up 40", "Q", "down 30", "wait 640");
+        Assert.Null(GameObject.Find("Muneca(Clone)"));
+        Assert.NotNull(GameObject.Find("Nina"));
+        Play("wait 100");
+        Assert.Null(GameObject.Find("Nina"));
+        Assert.True(Member<DadBehavior>("Padre").isPatrolling);
+    }
+
+    [Fact]
+    public void ChonkyPatrolsAroundThenTradesTheYarnAndGoesBetweenHisLastTwoPoints()
+    {
+        Play("PlayGame");
+        var chonky = Member<ChonkyBehavior>("Chonky");
+        Play("wait 400");
+        Assert.Null(GameObject.Find("OvilloLana"));
+        Assert.Equal(new Vector3(8, -4, 0), GameObject.Find("OvilloLana(Clone)").transform.position);
+        Assert.Equal(new[] { "Cojin", "Ventana" }, chonky.foundPoints.ConvertAll(point => point.name));
     }
 }
