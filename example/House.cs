@@ -25,7 +25,8 @@ public static class House
     }
 
     /// <summary>
-    /// Registers the build list and the prefabs, then loads the first scene.
+    /// Registers the build list and the prefabs, then loads the first scene. The prefabs are made
+    /// before that load, which takes them out of the scene again.
     /// </summary>
     public static void Open()
     {
