@@ -139,6 +139,8 @@ public static class House
         Make("Wall", -10.5f, 0, 1, 12);
         Make("Wall", 10.5f, 0, 1, 12);
 
+        Doll().transform.position = new Vector2(-6, -2);
+
         var body = Make("Player", -6, -4, 0.8f, 0.8f, "Player");
         body.GetComponent<BoxCollider2D>().isTrigger = true;
         player = body.AddComponent<PlayerMovement>();
@@ -163,10 +165,6 @@ public static class House
         var spot = Make("HidingSpot", -4, -4, 0, 0, "HidingSpot").AddComponent<HidingSpot>();
         spot.playerTransform = player.transform;
         spot.actionRadius = 1;
-
-        // Made after the player, so that it runs first in a frame and the press that picks it up is
-        // absorbed by PlayerMovement in the same frame.
-        Doll().transform.position = new Vector2(-6, -2);
 
         var phone = Make("Celular", 2, 5.7f, 0.4f, 0.4f);
         var padre = Family<DadBehavior>("Padre", 2, 5, 3, phone.name);

@@ -14,6 +14,12 @@ public class ItemFollowing : MonoBehaviour
         instance = this;
     }
 
+    private void LateUpdate()
+    {
+        // A pick is absorbed only in its own frame, whichever of the scripts ran first.
+        justPicked = false;
+    }
+
     public void LeaveItem()
     {
         item = null;

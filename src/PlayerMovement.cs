@@ -48,7 +48,7 @@ public class PlayerMovement : MonoBehaviour
 
         if (ItemFollowing.instance.item != null && Input.GetKeyDown(KeyCode.Q))
         {
-            // The press that picked the item also reaches here, because the item was just set.
+            // When the floor item ran first, the press that picked the item also reaches here.
             // justPicked absorbs that press so the item is not dropped straight away.
             if (ItemFollowing.instance.justPicked)
             {

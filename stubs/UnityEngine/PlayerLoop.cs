@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     /// <summary>
     /// Steps one frame: Start once before a behaviour's first Update, then, for active objects only,
-    /// FixedUpdate, trigger messages, Update and the coroutines. Newer objects run first.
+    /// FixedUpdate, trigger messages, Update, the coroutines and LateUpdate. Newer objects run first.
     /// </summary>
     public static class PlayerLoop
     {
@@ -25,6 +25,7 @@ namespace UnityEngine
             Physics2D.SendTriggers();
             Run(behaviours, behaviour => behaviour.Call("Update"));
             Run(behaviours, behaviour => behaviour.RunCoroutines());
+            Run(behaviours, behaviour => behaviour.Call("LateUpdate"));
             Time.time += Time.deltaTime;
             Input.down.Clear();
         }
